@@ -1,0 +1,9 @@
+namespace ProtocalLibComomon
+{
+    public enum PackageResult
+    {
+        Success,
+        NotConnectedEquipment,
+        ConnectTimeOut
+    }
+}
