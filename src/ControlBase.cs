@@ -297,8 +297,7 @@ namespace ControllerLib
             // The multi-region array always holds exactly one rectangle. With the default
             // arguments it is a zero-sized rectangle at the origin, and it is still serialized
             // rather than omitted.
-            RegionRect[] mutliregionrectParms = new RegionRect[1] {mutliregionrect };
-            mX.mutliregionrect = mutliregionrectParms;
+            mX.mutliregionrect = new RegionRect[1] { mutliregionrect };
 
             return JsonUtils.ToJson(mX);
         }
