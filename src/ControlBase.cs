@@ -188,11 +188,11 @@ namespace ControllerLib
 
             // Only the first entry of the selected equipment list receives the request; any other
             // selected devices are not sent anything.
-            var flag = NormalSingleton<XxControllerCabinetController>.Instance.SetControlURL(NormalSingleton<SelectedEquipmentManager>.Instance.SelectedEquipmentList[0].IpAddress,jsonStr,url);
+            var sent = NormalSingleton<XxControllerCabinetController>.Instance.SetControlURL(NormalSingleton<SelectedEquipmentManager>.Instance.SelectedEquipmentList[0].IpAddress,jsonStr,url);
 
             // A false result from SetControlURL is always reported as ConnectTimeOut, so any send
             // failure surfaces to callers as a timeout.
-            if (flag)
+            if (sent)
             {
                 return PackageResult.Success;
             }
